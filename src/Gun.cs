@@ -25,7 +25,7 @@ public class Gun : MonoBehaviour {
 
 		Manager = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
 		GunAnim = GetComponent<Animation>();
-        ReloadBullet();
+        StartCoroutine(ReloadBullet());
 		// Saved as the unzoomed field of view that Update eases back to when zoom ends.
 		fovTemp = camera.GetComponent<Camera>().fieldOfView;
         Croshair = GameObject.Find("CrossHair").GetComponent<GUITexture>();

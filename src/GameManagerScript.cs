@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GameManagerScript : MonoBehaviour
+{
+	public int NumofBullets;
+	public bool isBonusLevel;
+}
