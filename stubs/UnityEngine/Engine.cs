@@ -18,7 +18,7 @@ namespace UnityEngine
 
 	public enum KeyCode { None, Escape }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch
 	{
@@ -36,7 +36,7 @@ namespace UnityEngine
 		public static int touchCount { get { return touches.Length; } }
 		public static Touch GetTouch (int index) { return touches[index]; }
 		public static bool GetMouseButtonDown (int button) { return button == 0 && mouseDown; }
-		public static bool GetKeyDown (KeyCode key) { return key != KeyCode.None && key == keyDown; }
+		public static bool GetKeyDown (KeyCode key) { return key == keyDown; }
 	}
 
 	public static class Application
