@@ -197,6 +197,7 @@ namespace UnityEngine
 	}
 }
 
+// Gun.cs only has the using; an empty namespace would not reach another assembly, so it holds one type.
 namespace UnityEngine.UI
 {
 	class Placeholder { }
