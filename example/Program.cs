@@ -54,7 +54,11 @@ public static class Program
 				Host.Frame (0.02f);
 				break;
 			case "touch":
-				Input.touches = new[] { new Touch { position = new Vector2 (Number (w[1]), Number (w[2])), phase = Enum.Parse<TouchPhase> (w[3]) } };
+				// X Y PHASE, or X Y PHASE FINGER for each finger down
+				int size = w.Length == 4 ? 3 : 4;
+				Input.touches = new Touch[(w.Length - 1) / size];
+				for (int i = 0; i < Input.touches.Length; i++)
+					Input.touches[i] = new Touch { position = new Vector2 (Number (w[1 + i * size]), Number (w[2 + i * size])), phase = Enum.Parse<TouchPhase> (w[3 + i * size]), fingerId = size == 4 ? int.Parse (w[4 + i * size]) : 0 };
 				Host.Frame (0.02f);
 				break;
 			case "fire":

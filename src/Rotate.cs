@@ -11,6 +11,6 @@ public class Rotate : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	    // Speed is degrees per frame, so spin rate follows frame rate.
-	    transform.Rotate(transform.forward * Speed);
+	    transform.Rotate(Vector3.forward * Speed);
 	}
 }

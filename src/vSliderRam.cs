@@ -44,13 +44,14 @@ public class vSliderRam : MonoBehaviour
 	
 	void Update ()
 	{
-		// Guns with index below 2 have no zoom, so the slider is hidden; each branch runs only
-		// once per its own flag.
+		// Guns with index below 2 have no zoom, so the slider is hidden; each branch runs once
+		// each time the gun crosses that line.
 		if(gunhandleScript.CurrentGun< 2 && !HideSlide)
 		{
 			SliderBG.gameObject.SetActive(false);	
 			SliderThumb.gameObject.SetActive(false);	
 			HideSlide =true;
+			showSlide = false;
 		}		
 		
 		
@@ -59,6 +60,7 @@ public class vSliderRam : MonoBehaviour
 			SliderBG.gameObject.SetActive(true);	
 			SliderThumb.gameObject.SetActive(true);	
 			showSlide = true;
+			HideSlide = false;
 		}
 
 		int count1 = Input.touchCount;
@@ -72,13 +74,13 @@ public class vSliderRam : MonoBehaviour
 				if(SliderThumb.GetScreenRect().Contains(Input.GetTouch(i).position))
 				{
 					canMove = true;
-					touchid = i;
+					touchid = Input.GetTouch(i).fingerId;
 				} 
 				
-				if(canMove)
+				if(canMove && Input.GetTouch(i).fingerId == touchid)
 				{
-				moveThumb(new Vector2(Input.GetTouch(touchid).position.x/Screen.width,Input.GetTouch(touchid).position.y/Screen.height));
-					if(Input.GetTouch(touchid).phase == TouchPhase.Ended)
+				moveThumb(new Vector2(Input.GetTouch(i).position.x/Screen.width,Input.GetTouch(i).position.y/Screen.height));
+					if(Input.GetTouch(i).phase == TouchPhase.Ended)
 					{
 						canMove = false;
 					}

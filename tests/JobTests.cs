@@ -144,6 +144,10 @@ public class JobTests
 		Assert.Equal (60, Get<Camera> ("Main Camera").fieldOfView, 0);
 		Assert.True (Get<GUITexture> ("CrossHair").enabled);
 		Assert.True (Get<Renderer> ("Gun3Model").enabled);
+		// The thumb's finger stays followed when a finger put down before it lifts.
+		string moved = Run ("touch 100 100 Began 0 1190 170 Began 1", "touch 100 100 Ended 0 1190 300 Moved 1", "touch 1190 400 Moved 1", "touch 1190 400 Ended 1");
+		Assert.DoesNotContain ("Exception", moved);
+		Assert.Equal (0.5, Named ("SliderThumb").transform.position.y, 2);
 	}
 
 	[Fact]
@@ -152,6 +156,9 @@ public class JobTests
 		Run ("pref SelectedGun 1", "load level", "wait 0.1");
 		Assert.False (Named ("SliderBG").activeSelf || Named ("SliderThumb").activeSelf);
 		Run ("pref SelectedGun 2", "load level", "wait 0.1");
+		Assert.True (Named ("SliderBG").activeSelf && Named ("SliderThumb").activeSelf);
+		// Switching guns hides the slider and shows it again.
+		Run ("set Player GunHandler CurrentGun 0", "wait 0.1", "set Player GunHandler CurrentGun 3", "wait 0.1");
 		Assert.True (Named ("SliderBG").activeSelf && Named ("SliderThumb").activeSelf);
 	}
 
