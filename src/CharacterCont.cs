@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 	
 public class CharacterCont : MonoBehaviour {
 	private Vector3 appleLeftPos;
@@ -9,7 +8,6 @@ public class CharacterCont : MonoBehaviour {
 	public GameObject appleRight;
 	public GameObject appleLeft;
 	public string posName="Pos2";
-	static Dictionary<string,int> bi;
 	
 	// Use this for initialization
 	void Start () {
