@@ -154,7 +154,7 @@ public class Gun : MonoBehaviour {
 	public void Shoot ()
 	{
 		GameManagerScript Manager = GameObject.Find("GameManager").GetComponent<GameManagerScript>();
-		GameObject gbullet = (GameObject)Instantiate(Resources.Load("AS_Bullet"),camera.transform.position, camera.transform.rotation);
+		Instantiate(Resources.Load("AS_Bullet"),camera.transform.position, camera.transform.rotation);
         if (mute.mute1 == false)
         {
             AudioSource.PlayClipAtPoint(Resources.Load("Sniper_Shoot") as AudioClip, GameObject.Find("BGMusic").transform.position);

@@ -63,7 +63,6 @@ public class vSliderRam : MonoBehaviour
 			HideSlide = false;
 		}
 
-		int count1 = Input.touchCount;
 		if(Input.touchCount > 0)
 		{
 			for(int i=0;i<Input.touchCount;i++)
