@@ -30,7 +30,7 @@ public class Gun : MonoBehaviour {
 		fovTemp = camera.GetComponent<Camera>().fieldOfView;
         Croshair = GameObject.Find("CrossHair").GetComponent<GUITexture>();
         ZoomScope = GameObject.Find("ZoomScope").GetComponent<GUITexture>();
-        GuiTextureSizer(ZoomScope, 1280, 800);
+        GuiTextureSizer(ZoomScope, buildTexPageWidth, buildTexPageHeight);
 
         // The crosshair is 40 pixels on the 1280x800 reference, scaled per axis and offset by half
         // its size to centre it; on 1920x1080 that is 60x54 at (-30, -27).
